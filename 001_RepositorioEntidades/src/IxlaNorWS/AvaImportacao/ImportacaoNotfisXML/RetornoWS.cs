@@ -1,0 +1,11 @@
+namespace Repositorio.Entidades.IxlaNorWS.AvaImportacao.ImportacaoNotfisXML
+{
+    /// <summary>
+    /// Classe utilizada no retorno dos WS formado por Erro e Mensagem.
+    /// </summary>
+    public class RetornoWS
+    {
+        public bool erro { get; set; }
+        public string mensagem { get; set; }
+    }
+}
