@@ -1,3 +1,5 @@
+using Repositorio.Entidades.IxlaNorWS.IntegracaoAdiantamentoFrota.GPSPamcary;
+
 namespace Repositorio.Entidades.IxlaNorWS.IntegracaoAdiantamentoFrota.Extratta
 {
     /// <summary>
