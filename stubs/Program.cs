@@ -1,0 +1,22 @@
+// Stand-ins for the hosts that these machines lack (see README.md, "Stand-ins"): each one listens
+// on 127.0.0.1 until the program ends. Usage: mono Stubs.exe <stand-in> <port>
+using System;
+
+namespace Stubs
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            int porta = int.Parse(args[1]);
+            switch (args[0])
+            {
+                default:
+                    Console.Error.WriteLine("Stand-in desconhecido: " + args[0]);
+                    return;
+            }
+            Console.WriteLine("{0} em http://127.0.0.1:{1}/ (Enter encerra)", args[0], porta);
+            Console.ReadLine();
+        }
+    }
+}
