@@ -9,14 +9,20 @@ namespace Stubs
         public static void Main(string[] args)
         {
             int porta = int.Parse(args[1]);
+            IDisposable standIn;
             switch (args[0])
             {
+                case "ticketlog":
+                    // mono Stubs.exe ticketlog <port> [data file]
+                    standIn = new TicketLogApi(porta, args.Length > 2 ? args[2] : "ticketlog-transacoes.json");
+                    break;
                 default:
                     Console.Error.WriteLine("Stand-in desconhecido: " + args[0]);
                     return;
             }
             Console.WriteLine("{0} em http://127.0.0.1:{1}/ (Enter encerra)", args[0], porta);
             Console.ReadLine();
+            standIn.Dispose();
         }
     }
 }
