@@ -16,6 +16,14 @@ namespace Stubs
                     // mono Stubs.exe ticketlog <port> [data file]
                     standIn = new TicketLogApi(porta, args.Length > 2 ? args[2] : "ticketlog-transacoes.json");
                     break;
+                case "empresa":
+                    // mono Stubs.exe empresa <port>: company web service (database of Stubs.exe.config)
+                    standIn = new WebServiceEmpresa(porta);
+                    break;
+                case "sefazcte":
+                    // mono Stubs.exe sefazcte <port>: tax authority's CT-e 4.00 services
+                    standIn = new SefazCTe(porta);
+                    break;
                 default:
                     Console.Error.WriteLine("Stand-in desconhecido: " + args[0]);
                     return;

@@ -4,11 +4,17 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 root=$(pwd)
+# One run at a time on this machine: the database port is fixed.
+exec 9>/tmp/repositorio-test.lock
+flock 9
 export MONO_IOMAP=all
 work=$(mktemp -d)
 chmod 755 "$work"; mkdir "$work/pg"; chown postgres "$work/pg" "$work"
 cleanup() {
   su postgres -c "/usr/lib/postgresql/15/bin/pg_ctl -D $work/pg -m immediate stop" >/dev/null 2>&1 || true
+  [ -f "$work/ftp.pid" ] && kill "$(cat "$work/ftp.pid")" 2>/dev/null || true
+  [ -f "$work/sshd.pid" ] && kill "$(cat "$work/sshd.pid")" 2>/dev/null || true
+  userdel "${NOTFIS_USUARIO:-notfisteste}" 2>/dev/null || true
   rm -rf "$work"
 }
 trap cleanup EXIT
@@ -18,9 +24,26 @@ su postgres -c "$pgbin/initdb -D $work/pg -A trust -U postgres -E UTF8" >/dev/nu
 su postgres -c "$pgbin/pg_ctl -D $work/pg -o '-p 55432 -k $work -c listen_addresses=127.0.0.1' -l $work/pg.log -w start" >/dev/null
 psql="psql -h 127.0.0.1 -p 55432 -U postgres -v ON_ERROR_STOP=1 -q"
 $psql -c "create database repositorio" postgres
-for f in $(ls 003_QuickConfigParametro/sql/*.sql 002_RepositorioServices/sql/*.sql 2>/dev/null); do
+for f in $(ls 003_QuickConfigParametro/sql/*.sql 2>/dev/null) $(ls 002_RepositorioServices/sql/*.sql 2>/dev/null); do
   $psql -f "$f" repositorio
 done
+
+# S1: FTP and FTPS (pyftpdlib) and SFTP (sshd, temporary user) on loopback, serving $NOTFIS_PASTA.
+export NOTFIS_USUARIO=notfisteste NOTFIS_SENHA=$(openssl rand -hex 12) NOTFIS_PASTA=$work/notfis
+export NOTFIS_FTP_PORTA=55421 NOTFIS_FTPS_PORTA=55423 NOTFIS_SFTP_PORTA=55422
+mkdir -m 777 "$NOTFIS_PASTA"
+openssl req -x509 -newkey rsa:2048 -nodes -keyout "$work/ftps.key" -out "$work/ftps.crt" -days 1 -subj /CN=127.0.0.1 2>/dev/null
+cat "$work/ftps.key" "$work/ftps.crt" > "$work/ftps.pem"
+/usr/bin/python3 tools/ftp_servidor.py "$NOTFIS_USUARIO" "$NOTFIS_SENHA" "$NOTFIS_PASTA" $NOTFIS_FTP_PORTA $NOTFIS_FTPS_PORTA "$work/ftps.pem" 2>"$work/ftp.log" &
+echo $! > "$work/ftp.pid"
+userdel "$NOTFIS_USUARIO" 2>/dev/null || true
+useradd -M -d "$NOTFIS_PASTA" -s /bin/sh "$NOTFIS_USUARIO"
+echo "$NOTFIS_USUARIO:$NOTFIS_SENHA" | chpasswd
+ssh-keygen -q -t ed25519 -N '' -f "$work/ssh_host_key"
+printf '%s\n' "ListenAddress 127.0.0.1:$NOTFIS_SFTP_PORTA" "HostKey $work/ssh_host_key" "PidFile $work/sshd.pid" \
+  "PasswordAuthentication yes" "UsePAM no" "AllowUsers $NOTFIS_USUARIO" "Subsystem sftp internal-sftp" > "$work/sshd_config"
+mkdir -p /run/sshd
+/usr/sbin/sshd -f "$work/sshd_config" -E "$work/sshd.log"
 
 dotnet build Repositorio.sln -v q -nologo
 run=""

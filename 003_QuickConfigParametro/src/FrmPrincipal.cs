@@ -125,6 +125,7 @@ namespace QuickConfigParametro
                         dgvParametro.Columns[i].HeaderText = "Valor parâmetro";
                         dgvParametro.Columns[i].Width = 400;
                         dgvParametro.Columns[i].Visible = true;
+                        dgvParametro.Columns[i].ReadOnly = false; // Mono makes columns bound to a List read-only
                         for (int y = 0; y < dgvParametro.Rows.Count; y++)
                         {
                             // Grid cells are read by position: 1 is the name, 2 the description, 3

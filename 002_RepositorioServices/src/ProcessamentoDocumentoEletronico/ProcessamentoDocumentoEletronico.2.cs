@@ -2,22 +2,15 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Runtime.Remoting.Contexts;
-using static Repositorio.Services.Maintenance.Enums;
+using Repositorio.Services.Maintenance.Enums;
 using static Repositorio.Services.Maintenance.Functions;
-using static Repositorio.Services.Maintenance.GerenciaWindows;
 using System.Management;
 using Repositorio.DAL.Contexto;
-using Repositorio.Services.Util;
 using Repositorio.Entidades;
-using Repositorio.Services.WS.DrateVioVirtual;
 using Repositorio.Services.WS.Drateviovirtual2;
-using Repositorio.Services.WS.DrateVio_EDIWS_versao31;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
 using Repositorio.Services.Averbacao;
-using Repositorio.Services.DTO.Cte;
-using Repositorio.Services.Documento;
-using Repositorio.Services.Integracao;
 using Repositorio.DAL.Repositorios;
 
 namespace Repositorio.Services.ProcessamentoDocumentoEletronico
@@ -130,7 +123,7 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
                         // Any situation other than EventoNaoConsiderado is logged as an error for
                         // that document. Only documents in that situation go on to the endorsement
                         // step.
-                        if (docEleLoteDoc.situacao != (int)Functions.enumSituacaoDocEletronico.EventoNaoConsiderado)
+                        if (docEleLoteDoc.situacao != (int)Maintenance.Functions.enumSituacaoDocEletronico.EventoNaoConsiderado)
                         {
 
                             // The receipt is passed as the nullable itself, not .Value. This keeps

@@ -3,7 +3,6 @@ using Repositorio.DAL.Repositorios;
 using Repositorio.Entidades.Repositorios;
 using Repositorio.Services.Maintenance;
 using Repositorio.Services.Maintenance.Enums;
-using Repositorio.Services.Maintenance.Tools;
 using Repositorio.Services.WS.Drateviovirtual2;
 using Repositorio.Util;
 using System;
@@ -34,7 +33,7 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
             if (retornoConfiguracao == null)
             {
                 var cMensagem = $"Grupo: {DocEle.grupo}, Empresa: {DocEle.empresa} não possui configuração definida.";
-                plog.GravarLog(enuTipoLog.ERROR, ToString() + ".processarLote", cMensagem);
+                plog.GravarLog(enuTipoLog.Error, ToString() + ".processarLote", cMensagem);
                 return null;
             }
 
@@ -70,7 +69,7 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
                         var cMensagem = string.Format("Erro IxlaNorWS, Message: {0}",
                                         restRetorno.descricaoRetorno);
 
-                        plog.GravarLog(enuTipoLog.WARN, ToString() + ".processarLote", cMensagem, null,
+                        plog.GravarLog(enuTipoLog.Warning, ToString() + ".processarLote", cMensagem, null,
                             (int)Versionadores.DrateVioAtual,
                             DocEle.grupo,
                             DocEle.empresa,
@@ -91,7 +90,7 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
                         // DocEle.usuario must have a value here and in the later notice calls,
                         // because .Value on an empty nullable throws.
                         plog.GravarLogDocumentoAutomatico(
-                                   (int)enuTipoLog.WARN,
+                                   (int)enuTipoLog.Warning,
                                    ParametroSistema.CodigoServico,
                                    0,
                                    enuRotinaEmissaoAutomatica.AVISOS_ENVIO_EDI,
@@ -116,7 +115,7 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
                     {
                         var cMensagem = "Erro IxlaNorWS, Não foi possível obter o retorno do WebService.";
 
-                        plog.GravarLog(enuTipoLog.WARN, ToString() + ".processarLote", cMensagem, null,
+                        plog.GravarLog(enuTipoLog.Warning, ToString() + ".processarLote", cMensagem, null,
                             (int)Versionadores.DrateVioAtual,
                             DocEle.grupo,
                             DocEle.empresa,
@@ -135,7 +134,7 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
 
 
                         plog.GravarLogDocumentoAutomatico(
-                            (int)enuTipoLog.WARN,
+                            (int)enuTipoLog.Warning,
                             ParametroSistema.CodigoServico,
                             0,
                             enuRotinaEmissaoAutomatica.AVISOS_ENVIO_EDI,
@@ -200,7 +199,7 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
                     var mensagem = string.Format("Retorno do EDIWS método \"EnviarLoteDocumentoEletronicoLote\" paramêtros({0},{1},{2},{3},{4},{5}): ",
                         "***", DocEle.grupo, DocEle.empresa, DocEle.uf, DocEle.tipodocumento, DocEle.numerolote) + Environment.NewLine + retornoDrateVioVirtual2.Mensagem;
 
-                    plog.GravarLog(enuTipoLog.INFO, ToString() + ".processarLote", mensagem, null,
+                    plog.GravarLog(enuTipoLog.Info, ToString() + ".processarLote", mensagem, null,
                         (int)Versionadores.DrateVioAtual,
                         DocEle.grupo,
                         DocEle.empresa,
@@ -238,7 +237,7 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
                     var mensagem = string.Format("Retorno do EDIWS método \"EnviarLoteDocumentoEletronicoLote\" paramêtros({0},{1},{2},{3},{4},{5}): ",
                         "***", DocEle.grupo, DocEle.empresa, DocEle.uf, DocEle.tipodocumento, DocEle.numerolote) + Environment.NewLine + retornoDrateVioVirtual2.Mensagem;
 
-                    plog.GravarLog(enuTipoLog.ERROR, ToString() + ".processarLote", mensagem, null,
+                    plog.GravarLog(enuTipoLog.Error, ToString() + ".processarLote", mensagem, null,
                          (int)Versionadores.DrateVioAtual,
                          DocEle.grupo,
                          DocEle.empresa,
@@ -251,7 +250,7 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
                          null);
 
                     plog.GravarLogDocumentoAutomatico(
-                        (int)enuTipoLog.WARN,
+                        (int)enuTipoLog.Warning,
                         ParametroSistema.CodigoServico,
                         0,
                         enuRotinaEmissaoAutomatica.AVISOS_ENVIO_EDI,
@@ -281,7 +280,7 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
                 var mensagem = string.Format("Url WebService: {0},",
                     service.Url);
 
-                plog.GravarLog(enuTipoLog.WARN, ToString() + ".processarLote", mensagem, null,
+                plog.GravarLog(enuTipoLog.Warning, ToString() + ".processarLote", mensagem, null,
                      (int)Versionadores.DrateVioAtual,
                      DocEle.grupo,
                      DocEle.empresa,
@@ -299,7 +298,7 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
                      EventoWindowsFonte);
 
                 plog.GravarLogDocumentoAutomatico(
-                        (int)enuTipoLog.WARN,
+                        (int)enuTipoLog.Warning,
                         ParametroSistema.CodigoServico,
                         0,
                         enuRotinaEmissaoAutomatica.AVISOS_ENVIO_EDI,

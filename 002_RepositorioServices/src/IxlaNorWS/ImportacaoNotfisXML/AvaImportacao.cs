@@ -1,8 +1,6 @@
-using DrateVio.Tools.Helpers;
 using Repositorio.DAL.Contexto;
 using Repositorio.DAL.Funcoes;
 using Repositorio.DAL.Repositorios;
-using Repositorio.DAL.Repositorios.Base;
 using Repositorio.Entidades.IxlaNorWS.AvaImportacao.ImportacaoNotfisXML;
 using Repositorio.Entidades.Funcoes;
 using Repositorio.Entidades.Repositorios;
@@ -167,7 +165,7 @@ namespace Repositorio.Services.IxlaNorWS.ImportacaoNotfisXML
                 Directory.CreateDirectory(destinoProcessadoNotfisXML.FullName);
             }
 
-            ChamadaFTP(pCadastroIntegracao, null, destinoBaixados.FullName);
+            ret = ChamadaFTP(pCadastroIntegracao, null, destinoBaixados.FullName);
 
             // The folder is re-checked after the download, and every file found in it is
             // processed.
@@ -410,7 +408,7 @@ namespace Repositorio.Services.IxlaNorWS.ImportacaoNotfisXML
                 arquivoEdi.dtimportado = DateTime.Now;
                 arquivoEdi.excluido = 2;
                 arquivoEdi.nomearquivo = Path.GetFileName(arquivo.FullName);
-                arquivoEdi.idimportacaoedi = null;
+                arquivoEdi.idimportacaoedi = ediImportacao.id;
                 arquivoEdi.usuariomarkimportar = 1;
                 arquivoEdiRep.Adicionar(arquivoEdi);
 

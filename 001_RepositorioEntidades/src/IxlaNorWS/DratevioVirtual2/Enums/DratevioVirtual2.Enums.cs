@@ -88,6 +88,12 @@ namespace Repositorio.Entidades.IxlaNorWS.DratevioVirtual2.Enums
         Reinf_R2099_Retorno = 78,
         envConfRecebtoDescPrestServ = 79,
         retEnvConfRecebtoDescPrestServ = 80,
+        /// <summary>CT-e 4.00 services (CTeRecepcaoSincV4, CTeRecepcaoEventoV4, CTeConsultaV4,
+        /// CTeStatusServicoV4): the numbers of the messages each one receives.</summary>
+        AutorizacaoCTe = CTe,
+        RecepcaoEventoCTe = eventoCTe,
+        ConsultaProtocoloCTe = consSitCTe,
+        StatusServicoCTe = consStatServCTe,
     }
 
     /// <summary>

@@ -1,0 +1,13 @@
+using System;
+using Repositorio.DAL.Contexto;
+using Repositorio.DAL.Repositorios.Base;
+using Repositorio.Entidades.Repositorios;
+
+namespace Repositorio.DAL.Repositorios
+{
+    public class arquivoedi_documentoRepositorio : Repositorio<arquivoedi_documento>
+    {
+        public arquivoedi_documentoRepositorio(ContextoDados c) : base(c) { }
+        public arquivoedi_documentoRepositorio(Action<string> log) : base(Transacao.NovoContexto(log), true) { }
+    }
+}

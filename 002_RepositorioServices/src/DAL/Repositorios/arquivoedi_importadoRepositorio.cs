@@ -1,0 +1,24 @@
+using System;
+using Repositorio.DAL.Contexto;
+using Repositorio.DAL.Repositorios.Base;
+using Repositorio.Entidades.Repositorios;
+
+namespace Repositorio.DAL.Repositorios
+{
+    public class arquivoedi_importadoRepositorio : Repositorio<arquivoedi_importado>
+    {
+        public arquivoedi_importadoRepositorio(ContextoDados c) : base(c) { }
+        public arquivoedi_importadoRepositorio(Action<string> log) : base(Transacao.NovoContexto(log), true) { }
+
+        /// <summary>
+        /// Sets situacaoimportado of the file and writes it at once, inside the context's transaction.
+        /// </summary>
+        public void atualizaProcessada(long id, int situacao)
+        {
+            arquivoedi_importado arquivo = Find(id);
+            arquivo.situacaoimportado = situacao;
+            Atualizar(arquivo, nameof(arquivoedi_importado.situacaoimportado));
+            SaveAll();
+        }
+    }
+}

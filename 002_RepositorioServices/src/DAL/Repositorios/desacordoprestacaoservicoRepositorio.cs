@@ -1,0 +1,13 @@
+using System;
+using Repositorio.DAL.Contexto;
+using Repositorio.DAL.Repositorios.Base;
+using Repositorio.Entidades.Repositorios;
+
+namespace Repositorio.DAL.Repositorios
+{
+    public class desacordoprestacaoservicoRepositorio : Repositorio<desacordoprestacaoservico>
+    {
+        public desacordoprestacaoservicoRepositorio(ContextoDados c) : base(c) { }
+        public desacordoprestacaoservicoRepositorio(Action<string> log) : base(Transacao.NovoContexto(log), true) { }
+    }
+}

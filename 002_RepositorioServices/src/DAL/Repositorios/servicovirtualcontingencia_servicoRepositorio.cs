@@ -1,0 +1,13 @@
+using System;
+using Repositorio.DAL.Contexto;
+using Repositorio.DAL.Repositorios.Base;
+using Repositorio.Entidades.Repositorios;
+
+namespace Repositorio.DAL.Repositorios
+{
+    public class servicovirtualcontingencia_servicoRepositorio : Repositorio<servicovirtualcontingencia_servico>
+    {
+        public servicovirtualcontingencia_servicoRepositorio(ContextoDados c) : base(c) { }
+        public servicovirtualcontingencia_servicoRepositorio(Action<string> log) : base(Transacao.NovoContexto(log), true) { }
+    }
+}

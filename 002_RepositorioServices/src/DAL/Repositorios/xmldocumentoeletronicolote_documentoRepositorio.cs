@@ -1,0 +1,13 @@
+using System;
+using Repositorio.DAL.Contexto;
+using Repositorio.DAL.Repositorios.Base;
+using Repositorio.Entidades.Repositorios;
+
+namespace Repositorio.DAL.Repositorios
+{
+    public class xmldocumentoeletronicolote_documentoRepositorio : Repositorio<xmldocumentoeletronicolote_documento>
+    {
+        public xmldocumentoeletronicolote_documentoRepositorio(ContextoDados c) : base(c) { }
+        public xmldocumentoeletronicolote_documentoRepositorio(Action<string> log) : base(Transacao.NovoContexto(log), true) { }
+    }
+}
