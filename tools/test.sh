@@ -9,9 +9,9 @@ exec 9>/tmp/repositorio-test.lock
 flock 9
 export MONO_IOMAP=all
 work=$(mktemp -d)
-chmod 755 "$work"; mkdir "$work/pg"; chown postgres "$work/pg" "$work"
+. tools/banco.sh
 cleanup() {
-  su postgres -c "/usr/lib/postgresql/15/bin/pg_ctl -D $work/pg -m immediate stop" >/dev/null 2>&1 || true
+  banco_parar
   [ -f "$work/ftp.pid" ] && kill "$(cat "$work/ftp.pid")" 2>/dev/null || true
   [ -f "$work/sshd.pid" ] && kill "$(cat "$work/sshd.pid")" 2>/dev/null || true
   userdel "${NOTFIS_USUARIO:-notfisteste}" 2>/dev/null || true
@@ -19,14 +19,7 @@ cleanup() {
 }
 trap cleanup EXIT
 
-pgbin=/usr/lib/postgresql/15/bin
-su postgres -c "$pgbin/initdb -D $work/pg -A trust -U postgres -E UTF8" >/dev/null
-su postgres -c "$pgbin/pg_ctl -D $work/pg -o '-p 55432 -k $work -c listen_addresses=127.0.0.1' -l $work/pg.log -w start" >/dev/null
-psql="psql -h 127.0.0.1 -p 55432 -U postgres -v ON_ERROR_STOP=1 -q"
-$psql -c "create database repositorio" postgres
-for f in $(ls 003_QuickConfigParametro/sql/*.sql 2>/dev/null) $(ls 002_RepositorioServices/sql/*.sql 2>/dev/null); do
-  $psql -f "$f" repositorio
-done
+banco_iniciar
 
 # S1: FTP and FTPS (pyftpdlib) and SFTP (sshd, temporary user) on loopback, serving $NOTFIS_PASTA.
 export NOTFIS_USUARIO=notfisteste NOTFIS_SENHA=$(openssl rand -hex 12) NOTFIS_PASTA=$work/notfis

@@ -1,0 +1,20 @@
+#!/usr/bin/env bash
+# Starts QuickConfigParametro on a throwaway PostgreSQL (127.0.0.1:55432, the "ConnDB" of its
+# App.config) holding the schema of each part and then the SQL files given as arguments; under
+# xvfb-run when there is no display. The database goes away when the program closes.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+exec 9>/tmp/repositorio-test.lock
+flock 9
+export MONO_IOMAP=all
+work=$(mktemp -d)
+. tools/banco.sh
+trap 'banco_parar; rm -rf "$work"' EXIT
+banco_iniciar
+for f in "$@"; do
+  $psql -f "$f" repositorio
+done
+dotnet build 003_QuickConfigParametro/QuickConfigParametro.csproj -v q -nologo >/dev/null
+run=""
+[ -n "${DISPLAY:-}" ] || run="xvfb-run -a"
+$run mono 003_QuickConfigParametro/bin/Debug/net48/QuickConfigParametro.exe
