@@ -5,6 +5,7 @@
 // NFS-e batch, the endorsement) is recorded in Recebidos and answered from what was received.
 using Repositorio.DAL.Contexto;
 using Repositorio.DAL.Repositorios;
+using Repositorio.Services.IxlaNorWS.DratevioVirtual2.CTe.v400;
 using Repositorio.Services.Maintenance;
 using Repositorio.Services.Maintenance.Enums;
 using Repositorio.Services.WS.Drateviovirtual2;
@@ -13,7 +14,6 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Runtime.Serialization;
 using System.Text;
 using System.Threading.Tasks;
 using System.Web;
@@ -56,14 +56,9 @@ namespace Stubs
                 {
                     // key/grupo/empresa/uf/tipo/lote: NFS-e is not implemented by the project
                     Recebidos.Enqueue(caminho.Substring(caminho.IndexOf("EDIWS.svc/")));
-                    var retorno = new RetornoDrateVioVirtual2 { SituacaoProcessamento = SituacaoProcessamento.Item1, Mensagem = $"Lote {caminho.Split('/').Last()} recebido." };
-                    using (var saida = new StringWriter())
-                    using (var xml = System.Xml.XmlWriter.Create(saida))
-                    {
-                        new DataContractSerializer(typeof(RetornoDrateVioVirtual2)).WriteObject(xml, retorno);
-                        xml.Flush();
-                        resposta = saida.ToString();
-                    }
+                    // the return object as the service writes it: its backing fields, enum member names
+                    resposta = new XElement("RetornoDrateVioVirtual2", new XElement("situacaoProcessamentoField", nameof(SituacaoProcessamento.Item1)),
+                        new XElement("mensagemField", $"Lote {caminho.Split('/').Last()} recebido.")).ToString();
                 }
                 else if (caminho.EndsWith("/Averbacao.asmx/AverbarDocumento"))
                 {
@@ -81,8 +76,11 @@ namespace Stubs
             }
             catch (Exception ex)
             {
+                // a SOAP fault, which the client raises as a SoapException with this text
                 status = 500;
-                resposta = ex.ToString();
+                XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
+                resposta = new XElement(soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", soap), new XElement(soap + "Body", new XElement(soap + "Fault",
+                    new XElement("faultcode", "soap:Server"), new XElement("faultstring", ex.ToString())))).ToString();
             }
             var bytes = Encoding.UTF8.GetBytes(resposta);
             contexto.Response.StatusCode = status;
@@ -96,7 +94,7 @@ namespace Stubs
             var metodo = XDocument.Parse(corpo).Descendants().First(e => e.Parent?.Name.LocalName == "Body");
             Func<string, string> v = nome => metodo.Elements().First(e => e.Name.LocalName == nome).Value;
             int grupo = int.Parse(v("grupo")), empresa = int.Parse(v("empresa")), tipoDocumento = int.Parse(v("tipoDocumento"));
-            var retorno = new RetornoDrateVioVirtual2 { SituacaoProcessamento = SituacaoProcessamento.Item2 };
+            var retorno = new RetornoDrateVioVirtual2 { TipoDocumento = (TipoDocumento)tipoDocumento, Grupo = grupo, Empresa = empresa, SituacaoProcessamento = SituacaoProcessamento.Item2 };
             if (metodo.Name.LocalName == "EnviarLoteDocumentoEletronicoLote")
             {
                 string uf = v("uf");
@@ -110,7 +108,8 @@ namespace Stubs
                         retorno.Mensagem = "Tipo de documento não atendido por este serviço.";
                     else
                     {
-                        retorno.Mensagem = "CTE-PENDENTE";
+                        var plog = new LogIncluir(enuCodigoServico.IxlaNorWS, "Application", "WebServiceEmpresa", null, true, true, true, true, false);
+                        retorno = new CTe(null, "Application", "WebServiceEmpresa").EnviarLoteDocumentoEletronicoLote(transacao, plog, v("chaveAcesso"), grupo, empresa, uf, tipoDocumento, numeroLote, lote);
                     }
                     transacao.Commit();
                 }

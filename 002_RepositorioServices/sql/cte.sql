@@ -86,6 +86,7 @@ create table public.documentoeletronicolote (
   situacao integer,
   versaolayout varchar(10),
   numeroreciboentrega bigint,
+  qtdtentativas integer not null default 0,
   dtinc timestamp not null default now(),
   primary key (grupo, empresa, uf, tipodocumento, numerolote)
 );

@@ -25,7 +25,22 @@ namespace Repositorio.DAL.Repositorios.Base
             ContextoProprio = pContextoProprio;
         }
 
-        public IQueryable<T> Get(Expression<Func<T, bool>> filtro) => Contexto.Set<T>().Where(filtro);
+        public IQueryable<T> Get(Expression<Func<T, bool>> filtro) => Contexto.Set<T>().Where((Expression<Func<T, bool>>)new EnumComoValor().Visit(filtro));
+
+        /// <summary>
+        /// (int)variavelEnum in a filter becomes its int value: EF Core 3.1 strips the conversion
+        /// and hands Npgsql the enum, which its Int32 handler cannot write.
+        /// </summary>
+        private class EnumComoValor : ExpressionVisitor
+        {
+            protected override Expression VisitUnary(UnaryExpression node)
+            {
+                if (node.NodeType == ExpressionType.Convert && node.Operand.Type.IsEnum
+                    && (node.Operand is ConstantExpression || (node.Operand is MemberExpression m && m.Expression is ConstantExpression)))
+                    return Expression.Constant(Expression.Lambda(node).Compile().DynamicInvoke(), node.Type);
+                return base.VisitUnary(node);
+            }
+        }
 
         public IQueryable<T> GetAll() => Contexto.Set<T>();
 

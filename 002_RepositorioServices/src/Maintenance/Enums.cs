@@ -44,6 +44,6 @@ namespace Repositorio.Services.Maintenance.Enums
 
     public enum enuSituacaoDocumentoEletronico
     {
-        ProcessadoLote = 1
+        ProcessadoLote = 3
     }
 }

@@ -70,6 +70,8 @@ namespace Repositorio.Util
                     using (var saida = requisicao.GetRequestStream())
                         saida.Write(corpo, 0, corpo.Length);
                 }
+                else
+                    requisicao.ContentLength = 0;
                 using (var resposta = (HttpWebResponse)requisicao.GetResponse())
                     return Retorno(tipoClient, resposta, tipoClient == TipoClient.IxlaNorWS ? SituacaoRetorno.SUCESSO : SituacaoRetorno.Retorno_do_WebService);
             }

@@ -1,0 +1,119 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Npgsql;
+using Stubs;
+using Xunit;
+
+namespace Repositorio.Tests
+{
+    /// <summary>
+    /// S8: ProcessarLotes sends the batches waiting in the database through the company web service's
+    /// stand-in, started at the address of the IxlaNorWS service's parameters.
+    /// </summary>
+    public class ProcessamentoDocumentoEletronicoTest : IDisposable
+    {
+        private readonly WebServiceEmpresa servico;
+        private readonly long ultimoLog;
+
+        public ProcessamentoDocumentoEletronicoTest()
+        {
+            Banco.Executar("delete from documentoeletronicolote_documento; delete from documentoeletronicolote; delete from averbacaoseguro; delete from empresa_configuracao; " +
+                "insert into empresa_configuracao values (1, 1, 'CHAVE-WS')");
+            ultimoLog = (long)Banco.Valor("select coalesce(max(id), 0) from logservico");
+            var url = (string)Banco.Valor("select valorparametro from gerenciamentoservico_parametro where codigoservico = 2 and nomeparametro = 'UrlWebService'");
+            servico = new WebServiceEmpresa(new Uri(url).Port);
+        }
+
+        public void Dispose() => servico.Dispose();
+
+        /// <summary>
+        /// S8 end to end: a CT-e 4.00 batch of the CT-e tests' certified company goes through the
+        /// stand-in to CTe and the tax authority's stand-in, is authorized, and its document's
+        /// insurance is endorsed.
+        /// </summary>
+        [Fact]
+        public void S8_LoteCTeAutorizadoEAverbado()
+        {
+            var certificados = new CertificadosCTe();
+            using (SefazCTe.Iniciar(58091))
+            {
+                const string cnpj = "11222333000181", chave = "432405" + cnpj + "57001" + "000000007" + "1" + "1234567" + "8" + "0";
+                Banco.Executar("delete from conhecimento; delete from empresa_documentoeletronico; delete from estado_parametrodocumentoeletronico; delete from estado; " +
+                    "insert into estado values (43, 'RS'); insert into empresa_documentoeletronico (grupo, empresa, numeroserialcertificadodigital, uf, cnpj, razaosocial) values (1, 1, @serial, 'RS', @cnpj, 'Transportes Teste'); " +
+                    "insert into estado_parametrodocumentoeletronico select 'BRA', 'RS', 6, s, '4.00', null, 'http://127.0.0.1:58091/cte/' || s from unnest(array[1, 59, 13, 15]) s; " +
+                    "insert into documentoeletronicolote (grupo, empresa, uf, tipodocumento, numerolote, filial, unidade, usuario, versaolayout) values (1, 1, 'RS', 6, 7, 1, 1, 5, '4.00'); " +
+                    "insert into conhecimento (grupo, empresa, filial, unidade, diferenciadornumero, serie, numero, chaveacessocte, situacaocte, dtemissao, cfop, naturezaoperacao, valortotal) " +
+                    "values (1, 1, 1, 1, 0, 1, 7, @chave, 1, now(), 5353, 'Prestacao de servico de transporte', 150.00); " +
+                    "insert into documentoeletronicolote_documento values (1, 1, 'RS', 6, 7, 1, 1, 1, 0, 1, 7, @cnpj, now(), @chave); " +
+                    "insert into averbacaoseguro values (40, 1, 1, 6, 1, 1, 1, 1, 0, 1, 7)",
+                    new NpgsqlParameter("serial", certificados.SerialValido), new NpgsqlParameter("cnpj", cnpj), new NpgsqlParameter("chave", chave));
+                Processar();
+                Assert.Equal(3, Banco.Valor("select situacao from documentoeletronicolote_documento"));
+                Assert.Equal("AverbarDocumento?chaveAcesso=CHAVE-WS&grupo=1&empresa=1&sequencia=40&minutosInclusao=0&diaAnteriorProcessarDocumento=0", servico.Recebidos.Single());
+                Assert.Contains("3 Repositorio.Services.Averbacao.Averbacao.AverbarDocumento: Documento averbado: sequência 40.", Log());
+                Assert.Equal(2, Tentativas());
+            }
+        }
+
+        private static void Lote(int empresa, int tipodocumento, string versaolayout)
+        {
+            Banco.Executar("insert into documentoeletronicolote (grupo, empresa, uf, tipodocumento, numerolote, filial, unidade, usuario, versaolayout, dtinc) " +
+                "values (1, @empresa, 'SP', @tipodocumento, 7, 1, 1, 5, @versaolayout, now())", new NpgsqlParameter("empresa", empresa),
+                new NpgsqlParameter("tipodocumento", tipodocumento), new NpgsqlParameter("versaolayout", versaolayout));
+        }
+
+        /// <summary>
+        /// Runs the public start through the example program, in a process of its own: under Mono a
+        /// SOAP client built inside the test runner's application domain empties its configuration.
+        /// </summary>
+        private static void Processar()
+        {
+            var exemplo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../examples/ProcessarLotes/bin/Debug/net48/ProcessarLotes.exe");
+            using (var processo = Process.Start(new ProcessStartInfo("mono", "\"" + exemplo + "\"") { UseShellExecute = false }))
+            {
+                processo.WaitForExit();
+                Assert.Equal(0, processo.ExitCode);
+            }
+        }
+
+        private int Tentativas() => (int)Banco.Valor("select qtdtentativas from documentoeletronicolote");
+
+        /// <summary>Log rows written since the test began, one "tipolog rotina: mensagem" per line.</summary>
+        private string Log() => (string)Banco.Valor("select string_agg(tipolog || ' ' || rotina || ': ' || coalesce(mensagem, ''), E'\\n' order by id) from logservico where id > @id",
+            new NpgsqlParameter("id", ultimoLog));
+
+        [Fact]
+        public void LoteNFSeSegueParaOEndpointREST()
+        {
+            Lote(1, 10, "1.00");
+            Processar();
+            Assert.Equal(new[] { "EDIWS.svc/EnviarLoteDocumentoEletronicoLote/CHAVE-WS/1/1/SP/10/7" }, servico.Recebidos.ToArray());
+            Assert.Contains("3 Repositorio.Services.ProcessamentoDocumentoEletronico.ProcessamentoDocumentoEletronico.processarLote: Retorno do EDIWS", Log());
+            Assert.Contains("Lote 7 recebido.", Log());
+            Assert.Equal(1, Tentativas());
+        }
+
+        [Fact]
+        public void LoteRecusadoContaTentativaEAvisa()
+        {
+            Lote(1, 1, "4.00");
+            Processar();
+            Assert.Contains("2 Repositorio.Services.ProcessamentoDocumentoEletronico.ProcessamentoDocumentoEletronico.processarLote: Retorno do EDIWS", Log());
+            Assert.Contains("Tipo de documento não atendido por este serviço.", Log());
+            // one attempt in the failure branch and one in finally
+            Assert.Equal(2, Tentativas());
+        }
+
+        [Fact]
+        public void EmpresaSemConfiguracaoNaoEnvia()
+        {
+            Lote(2, 10, "1.00");
+            Processar();
+            Assert.Empty(servico.Recebidos);
+            Assert.Contains("1 Repositorio.Services.ProcessamentoDocumentoEletronico.ProcessamentoDocumentoEletronico.processarLote: Grupo: 1, Empresa: 2 não possui configuração definida.", Log());
+            Assert.Equal(0, Tentativas());
+        }
+    }
+}
