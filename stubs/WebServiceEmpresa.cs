@@ -136,6 +136,8 @@ namespace Stubs
 
         public void Dispose()
         {
+            if (!listener.IsListening)
+                return;
             listener.Stop();
             listener.Close();
         }

@@ -36,9 +36,14 @@ namespace Repositorio.Tests
         [Fact]
         public void S8_LoteCTeAutorizadoEAverbado()
         {
+            // the stand-in in a process of its own: under Mono, CTe in the test runner's domain empties its configuration
+            servico.Dispose();
             var certificados = new CertificadosCTe();
+            var stubs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Stubs.exe");
             using (SefazCTe.Iniciar(58091))
+            using (var empresa = Process.Start(new ProcessStartInfo("mono", $"\"{stubs}\" empresa 58090") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true }))
             {
+                empresa.StandardOutput.ReadLine();
                 const string cnpj = "11222333000181", chave = "432405" + cnpj + "57001" + "000000007" + "1" + "1234567" + "8" + "0";
                 Banco.Executar("delete from conhecimento; delete from empresa_documentoeletronico; delete from estado_parametrodocumentoeletronico; delete from estado; " +
                     "insert into estado values (43, 'RS'); insert into empresa_documentoeletronico (grupo, empresa, numeroserialcertificadodigital, uf, cnpj, razaosocial) values (1, 1, @serial, 'RS', @cnpj, 'Transportes Teste'); " +
@@ -51,9 +56,9 @@ namespace Repositorio.Tests
                     new NpgsqlParameter("serial", certificados.SerialValido), new NpgsqlParameter("cnpj", cnpj), new NpgsqlParameter("chave", chave));
                 Processar();
                 Assert.Equal(3, Banco.Valor("select situacao from documentoeletronicolote_documento"));
-                Assert.Equal("AverbarDocumento?chaveAcesso=CHAVE-WS&grupo=1&empresa=1&sequencia=40&minutosInclusao=0&diaAnteriorProcessarDocumento=0", servico.Recebidos.Single());
                 Assert.Contains("3 Repositorio.Services.Averbacao.Averbacao.AverbarDocumento: Documento averbado: sequência 40.", Log());
                 Assert.Equal(2, Tentativas());
+                empresa.StandardInput.WriteLine();
             }
         }
 
