@@ -9,6 +9,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Diagnostics;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Storage;
+using Npgsql;
 
 namespace Repositorio.DAL.Repositorios.Base
 {
@@ -87,6 +88,16 @@ namespace Repositorio.DAL.Repositorios.Base
                 }
                 return lista;
             }
+        }
+
+        /// <summary>
+        /// Rows of the function nome, called with the arguments in order: each a value (null is
+        /// allowed) and the SQL type that it is cast to.
+        /// </summary>
+        public List<T> Funcao<T>(string nome, params (object valor, string tipo)[] argumentos) where T : new()
+        {
+            return Consultar<T>(string.Format("select * from {0}({1})", nome, string.Join(", ", argumentos.Select((a, i) => "@p" + i + "::" + a.tipo))),
+                argumentos.Select((a, i) => new NpgsqlParameter("p" + i, a.valor ?? DBNull.Value)).ToArray());
         }
 
         private class ChaveModelo : IModelCacheKeyFactory

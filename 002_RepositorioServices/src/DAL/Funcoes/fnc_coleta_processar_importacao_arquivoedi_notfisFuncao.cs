@@ -1,5 +1,4 @@
 using System;
-using Npgsql;
 using Repositorio.DAL.Repositorios.Base;
 using Repositorio.Entidades.Funcoes;
 
@@ -22,13 +21,9 @@ namespace Repositorio.DAL.Funcoes
         /// </summary>
         public fnc_coleta_processar_importacao_arquivoedi_notfis Executar(int usuario, int? grupo, int? empresa, int? filial, int? unidade)
         {
-            return contexto.Consultar<fnc_coleta_processar_importacao_arquivoedi_notfis>(
-                "select * from fnc_coleta_processar_importacao_arquivoedi_notfis(@usuario, @grupo::integer, @empresa::integer, @filial::integer, @unidade::integer)",
-                new NpgsqlParameter("usuario", usuario),
-                new NpgsqlParameter("grupo", (object)grupo ?? DBNull.Value),
-                new NpgsqlParameter("empresa", (object)empresa ?? DBNull.Value),
-                new NpgsqlParameter("filial", (object)filial ?? DBNull.Value),
-                new NpgsqlParameter("unidade", (object)unidade ?? DBNull.Value))[0];
+            return contexto.Funcao<fnc_coleta_processar_importacao_arquivoedi_notfis>("fnc_coleta_processar_importacao_arquivoedi_notfis",
+                (usuario, "integer"), (grupo, "integer"), (empresa, "integer"), (filial, "integer"),
+                (unidade, "integer"))[0];
         }
 
         /// <summary>The context belongs to the caller's transaction, which disposes it.</summary>

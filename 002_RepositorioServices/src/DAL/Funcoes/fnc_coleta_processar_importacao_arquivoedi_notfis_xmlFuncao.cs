@@ -1,5 +1,4 @@
 using System;
-using Npgsql;
 using Repositorio.DAL.Repositorios.Base;
 using Repositorio.Entidades.Funcoes;
 
@@ -20,9 +19,8 @@ namespace Repositorio.DAL.Funcoes
         /// <summary>The NF-e's fields for the access key, or erro with a message.</summary>
         public fnc_coleta_processar_importacao_arquivoedi_notfis_xml Executar(string chaveacesso)
         {
-            return contexto.Consultar<fnc_coleta_processar_importacao_arquivoedi_notfis_xml>(
-                "select * from fnc_coleta_processar_importacao_arquivoedi_notfis_xml(@chaveacesso::varchar)",
-                new NpgsqlParameter("chaveacesso", (object)chaveacesso ?? DBNull.Value))[0];
+            return contexto.Funcao<fnc_coleta_processar_importacao_arquivoedi_notfis_xml>("fnc_coleta_processar_importacao_arquivoedi_notfis_xml",
+                (chaveacesso, "varchar"))[0];
         }
 
         /// <summary>The context belongs to the caller's transaction, which disposes it.</summary>

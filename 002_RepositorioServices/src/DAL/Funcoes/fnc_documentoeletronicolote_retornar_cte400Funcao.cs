@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Npgsql;
 using Repositorio.DAL.Repositorios.Base;
 using Repositorio.Entidades.Funcoes;
 
@@ -21,16 +20,9 @@ namespace Repositorio.DAL.Funcoes
         /// <summary>One row per document of the batch (of that sequencia, when given).</summary>
         public List<fnc_documentoeletronicolote_retornar_cte400> Executar(int grupo, int empresa, string uf, int tipodocumento, long numerolote, long? sequencia, bool somentependentes, bool contingencia)
         {
-            return contexto.Consultar<fnc_documentoeletronicolote_retornar_cte400>(
-                "select * from fnc_documentoeletronicolote_retornar_cte400(@grupo::integer, @empresa::integer, @uf::varchar, @tipodocumento::integer, @numerolote::bigint, @sequencia::bigint, @somentependentes::boolean, @contingencia::boolean)",
-                new NpgsqlParameter("grupo", (object)grupo ?? DBNull.Value),
-                new NpgsqlParameter("empresa", (object)empresa ?? DBNull.Value),
-                new NpgsqlParameter("uf", (object)uf ?? DBNull.Value),
-                new NpgsqlParameter("tipodocumento", (object)tipodocumento ?? DBNull.Value),
-                new NpgsqlParameter("numerolote", (object)numerolote ?? DBNull.Value),
-                new NpgsqlParameter("sequencia", (object)sequencia ?? DBNull.Value),
-                new NpgsqlParameter("somentependentes", (object)somentependentes ?? DBNull.Value),
-                new NpgsqlParameter("contingencia", (object)contingencia ?? DBNull.Value));
+            return contexto.Funcao<fnc_documentoeletronicolote_retornar_cte400>("fnc_documentoeletronicolote_retornar_cte400",
+                (grupo, "integer"), (empresa, "integer"), (uf, "varchar"), (tipodocumento, "integer"),
+                (numerolote, "bigint"), (sequencia, "bigint"), (somentependentes, "boolean"), (contingencia, "boolean"));
         }
 
         /// <summary>The context belongs to the caller's transaction, which disposes it.</summary>
