@@ -41,4 +41,11 @@ mkdir -p /run/sshd
 dotnet build Repositorio.sln -v q -nologo
 run=""
 [ -n "${DISPLAY:-}" ] || run="xvfb-run -a"
-$run dotnet test Repositorio.sln --no-build -v q --logger "console;verbosity=normal" "$@"
+set +e
+$run dotnet test Repositorio.sln --no-build -v q --logger "console;verbosity=normal" "$@" | tee "$work/testes.log"
+rc=${PIPESTATUS[0]}
+set -e
+passaram=$(sed -n 's/^ *Passed: *\([0-9]*\).*/\1/p' "$work/testes.log" | tail -1)
+falharam=$(sed -n 's/^ *Failed: *\([0-9]*\).*/\1/p' "$work/testes.log" | tail -1)
+echo "${passaram:-0} passed, ${falharam:-0} failed"
+exit $rc
