@@ -5,16 +5,9 @@
 # on the port given by $SEFAZ_PORTA (58091 by default) for the URLs that the SQL files give it.
 set -euo pipefail
 cd "$(dirname "$0")/.."
-exec 9>/tmp/repositorio-test.lock
-flock 9
-export MONO_IOMAP=all
-work=$(mktemp -d)
 . tools/banco.sh
 trap 'kill $(jobs -p) 2>/dev/null || true; banco_parar; rm -rf "$work"' EXIT
-banco_iniciar
-for f in "$@"; do
-  $psql -f "$f" repositorio
-done
+banco_iniciar "$@"
 dotnet build examples/ProcessarLotes/ProcessarLotes.csproj -v q -nologo >/dev/null
 dotnet build stubs/Stubs.csproj -v q -nologo >/dev/null
 stubs=stubs/bin/Debug/net48/Stubs.exe

@@ -4,16 +4,9 @@
 # xvfb-run when there is no display. The database goes away when the program closes.
 set -euo pipefail
 cd "$(dirname "$0")/.."
-exec 9>/tmp/repositorio-test.lock
-flock 9
-export MONO_IOMAP=all
-work=$(mktemp -d)
 . tools/banco.sh
 trap 'banco_parar; rm -rf "$work"' EXIT
-banco_iniciar
-for f in "$@"; do
-  $psql -f "$f" repositorio
-done
+banco_iniciar "$@"
 dotnet build 003_QuickConfigParametro/QuickConfigParametro.csproj -v q -nologo >/dev/null
 run=""
 [ -n "${DISPLAY:-}" ] || run="xvfb-run -a"

@@ -3,12 +3,6 @@
 # loads the schema of each part, then runs the tests (forms under Xvfb when there is no display).
 set -euo pipefail
 cd "$(dirname "$0")/.."
-root=$(pwd)
-# One run at a time on this machine: the database port is fixed.
-exec 9>/tmp/repositorio-test.lock
-flock 9
-export MONO_IOMAP=all
-work=$(mktemp -d)
 . tools/banco.sh
 cleanup() {
   banco_parar
