@@ -96,7 +96,7 @@ namespace Stubs
             {
                 case "CTe": return Resultado("CTeRecepcaoSincV4", "cteRecepcaoResult", Autorizar(documento));
                 case "eventoCTe": return Resultado("CTeRecepcaoEventoV4", "cteRecepcaoEventoResult", Evento(documento));
-                case "consSitCTe": return Resultado("CTeConsultaV4", "cteConsultaCTResult", Consultar(Campo(documento, "chCTe")));
+                case "consSitCTe": return Resultado("CTeConsultaV4", "cteConsultaCTResult", Consultar(Campo(documento, "chCTe"), Campo(documento, "tpAmb")));
                 case "consStatServCTe":
                     return Resultado("CTeStatusServicoV4", "cteStatusServicoCTResult", "<retConsStatServCTe xmlns=\"" + NS + "\" versao=\"4.00\"><tpAmb>" + Campo(documento, "tpAmb")
                         + "</tpAmb><verAplic>SefazCTe</verAplic><cStat>107</cStat><xMotivo>Servico em Operacao</xMotivo><cUF>" + Campo(documento, "cUF") + "</cUF><dhRecbto>" + Agora() + "</dhRecbto><tMed>1</tMed></retConsStatServCTe>");
@@ -164,9 +164,9 @@ namespace Stubs
             return retorno;
         }
 
-        private string Consultar(string chave)
+        private string Consultar(string chave, string tpAmb)
         {
-            string cabecalho = "<retConsSitCTe xmlns=\"" + NS + "\" versao=\"4.00\"><tpAmb>2</tpAmb><verAplic>SefazCTe</verAplic>";
+            string cabecalho = "<retConsSitCTe xmlns=\"" + NS + "\" versao=\"4.00\"><tpAmb>" + tpAmb + "</tpAmb><verAplic>SefazCTe</verAplic>";
             if (chave == null || !autorizados.TryGetValue(chave, out Autorizado autorizado))
                 return cabecalho + "<cStat>217</cStat><xMotivo>Rejeicao: CT-e nao consta na base de dados da SEFAZ</xMotivo><cUF>" + (chave ?? "00").Substring(0, 2) + "</cUF></retConsSitCTe>";
             return cabecalho + (autorizado.Cancelado ? "<cStat>101</cStat><xMotivo>Cancelamento de CT-e homologado</xMotivo>" : "<cStat>100</cStat><xMotivo>Autorizado o uso do CT-e</xMotivo>")

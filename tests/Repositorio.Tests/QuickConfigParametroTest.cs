@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -21,8 +20,6 @@ namespace Repositorio.Tests
 
         public QuickConfigParametroTest()
         {
-            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QuickConfigParametro.exe.config"),
-                $"<configuration><connectionStrings><add name=\"ConnDB\" connectionString=\"{Banco.ConnectionString}\"/></connectionStrings></configuration>");
             Limpar();
             Banco.Executar("insert into gerenciamentoservico values (@s, 'Teste QuickConfig')", new NpgsqlParameter("s", Servico));
             foreach (var p in new[] { new object[] { "NUMERO", "Um número", 2, "1", 1, 2, null, 2 }, new object[] { "LIGADO", "Sim ou não", 3, "true", 1, 2, null, 2 },

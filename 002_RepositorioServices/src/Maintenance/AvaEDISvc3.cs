@@ -8,8 +8,6 @@ namespace Repositorio.Services.Maintenance
     /// </summary>
     public class AvaEDISvc3
     {
-        public string EventoWindowsLog { get; }
-        public string EventoWindowsFonte { get; }
         public bool logDebug { get; }
         public bool logError { get; }
         public bool logWarning { get; }
@@ -18,8 +16,6 @@ namespace Repositorio.Services.Maintenance
         /// <param name="pConnectionString">Database of the parameters; null for "ConnDB" of the host's configuration.</param>
         public AvaEDISvc3(string pEventoWindowsLog, string pEventoWindowsFonte, string pConnectionString)
         {
-            EventoWindowsLog = pEventoWindowsLog;
-            EventoWindowsFonte = pEventoWindowsFonte;
             var valores = Parametros.Ler((int)enuCodigoServico.AvaEDISvc3, pConnectionString);
             logDebug = Parametros.Logico(valores, nameof(logDebug));
             logError = Parametros.Logico(valores, nameof(logError));

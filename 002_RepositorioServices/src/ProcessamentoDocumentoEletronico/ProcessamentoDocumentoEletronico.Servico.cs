@@ -61,8 +61,6 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
                 "where grupo = @grupo and empresa = @empresa and uf = @uf and tipodocumento = @tipodocumento and numerolote = @numerolote",
                 new NpgsqlParameter("quantidade", pQuantidade ?? 1), new NpgsqlParameter("grupo", pLote.grupo), new NpgsqlParameter("empresa", pLote.empresa),
                 new NpgsqlParameter("uf", pLote.uf), new NpgsqlParameter("tipodocumento", pLote.tipodocumento), new NpgsqlParameter("numerolote", pLote.numerolote));
-            plog.GravarLog(enuTipoLog.Debug, ToString() + ".RegistraQtdDeTentativas", "Tentativa de envio registrada.", null, (int)Versionadores.DrateVioAtual,
-                pLote.grupo, pLote.empresa, pLote.filial, pLote.unidade, null, pLote.tipodocumento, pLote.numerolote, pLote.uf);
         }
     }
 }

@@ -6,15 +6,10 @@ using System.Xml;
 
 namespace DrateVio.Tools.Helpers
 {
-    /// <summary>Usar_Documento signs the document given; Copiar_Documento signs a copy of it.</summary>
-    public enum TipoAssinatura { Usar_Documento, Copiar_Documento }
+    /// <summary>Usar_Documento signs the document given.</summary>
+    public enum TipoAssinatura { Usar_Documento }
 
-    public enum TipoAlgoritmoAssinatura
-    {
-        [Obsolete]
-        SHA1,
-        SHA256
-    }
+    public enum TipoAlgoritmoAssinatura { SHA1 }
 
     public static class CertificadoDigital
     {
@@ -47,36 +42,32 @@ namespace DrateVio.Tools.Helpers
     {
         public XmlDocument AssinaDocumento(X509Certificate2 certificado, string tagElemento, XmlDocument documento, TipoAssinatura tipo, bool incluirCertificado, string atributoId, TipoAlgoritmoAssinatura algoritmo, bool removerDeclaracao)
         {
-            var alvo = tipo == TipoAssinatura.Usar_Documento ? documento : (XmlDocument)documento.Clone();
-            var elementos = alvo.GetElementsByTagName(tagElemento).Cast<XmlElement>().ToList();
+            var elementos = documento.GetElementsByTagName(tagElemento).Cast<XmlElement>().ToList();
             if (elementos.Count == 0)
                 throw new Exception(string.Format("Elemento {0} não encontrado para assinar.", tagElemento));
-#pragma warning disable CS0612
-            bool sha1 = algoritmo == TipoAlgoritmoAssinatura.SHA1;
-#pragma warning restore CS0612
             foreach (var elemento in elementos)
             {
                 var referenciado = elemento.HasAttribute(atributoId) ? elemento : elemento.ChildNodes.OfType<XmlElement>().FirstOrDefault(x => x.HasAttribute(atributoId));
                 if (referenciado == null)
                     throw new Exception(string.Format("Elemento {0} sem o atributo {1}.", tagElemento, atributoId));
-                var assinatura = new SignedXml(alvo) { SigningKey = certificado.PrivateKey };
+                var assinatura = new SignedXml(documento) { SigningKey = certificado.PrivateKey };
                 var referencia = new Reference("#" + referenciado.GetAttribute(atributoId));
                 referencia.AddTransform(new XmlDsigEnvelopedSignatureTransform());
                 referencia.AddTransform(new XmlDsigC14NTransform());
-                referencia.DigestMethod = sha1 ? SignedXml.XmlDsigSHA1Url : "http://www.w3.org/2001/04/xmlenc#sha256";
+                referencia.DigestMethod = SignedXml.XmlDsigSHA1Url;
                 assinatura.AddReference(referencia);
-                assinatura.SignedInfo.SignatureMethod = sha1 ? SignedXml.XmlDsigRSASHA1Url : "http://www.w3.org/2001/04/xmldsig-more#rsa-sha256";
+                assinatura.SignedInfo.SignatureMethod = SignedXml.XmlDsigRSASHA1Url;
                 if (incluirCertificado)
                 {
                     assinatura.KeyInfo = new KeyInfo();
                     assinatura.KeyInfo.AddClause(new KeyInfoX509Data(certificado));
                 }
                 assinatura.ComputeSignature();
-                elemento.AppendChild(alvo.ImportNode(assinatura.GetXml(), true));
+                elemento.AppendChild(documento.ImportNode(assinatura.GetXml(), true));
             }
-            if (removerDeclaracao && alvo.FirstChild is XmlDeclaration)
-                alvo.RemoveChild(alvo.FirstChild);
-            return alvo;
+            if (removerDeclaracao && documento.FirstChild is XmlDeclaration)
+                documento.RemoveChild(documento.FirstChild);
+            return documento;
         }
 
         public void Dispose() { }

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace Repositorio.Util
 {
-    public enum HttpVerb { GET, POST, PUT, DELETE }
+    public enum HttpVerb { POST }
 
     /// <summary>
     /// HttpClient: a service that answers in its body whatever the HTTP status (SOAP of the tax

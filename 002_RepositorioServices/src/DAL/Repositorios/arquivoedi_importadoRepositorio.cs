@@ -1,5 +1,3 @@
-using System;
-using Repositorio.DAL.Contexto;
 using Repositorio.DAL.Repositorios.Base;
 using Repositorio.Entidades.Repositorios;
 
@@ -8,7 +6,6 @@ namespace Repositorio.DAL.Repositorios
     public class arquivoedi_importadoRepositorio : Repositorio<arquivoedi_importado>
     {
         public arquivoedi_importadoRepositorio(ContextoDados c) : base(c) { }
-        public arquivoedi_importadoRepositorio(Action<string> log) : base(Transacao.NovoContexto(log), true) { }
 
         /// <summary>
         /// Sets situacaoimportado of the file and writes it at once, inside the context's transaction.

@@ -1,5 +1,3 @@
-using System;
-using Repositorio.DAL.Contexto;
 using Repositorio.DAL.Repositorios.Base;
 using Repositorio.Entidades.Repositorios;
 
@@ -8,6 +6,5 @@ namespace Repositorio.DAL.Repositorios
     public class estadoRepositorio : Repositorio<estado>
     {
         public estadoRepositorio(ContextoDados c) : base(c) { }
-        public estadoRepositorio(Action<string> log) : base(Transacao.NovoContexto(log), true) { }
     }
 }

@@ -1,5 +1,3 @@
-using System;
-using Repositorio.DAL.Contexto;
 using Repositorio.DAL.Repositorios.Base;
 using Repositorio.Entidades.Repositorios;
 
@@ -8,6 +6,5 @@ namespace Repositorio.DAL.Repositorios
     public class estado_parametrodocumentoeletronicoRepositorio : Repositorio<estado_parametrodocumentoeletronico>
     {
         public estado_parametrodocumentoeletronicoRepositorio(ContextoDados c) : base(c) { }
-        public estado_parametrodocumentoeletronicoRepositorio(Action<string> log) : base(Transacao.NovoContexto(log), true) { }
     }
 }

@@ -1,5 +1,3 @@
-using System;
-using Repositorio.DAL.Contexto;
 using Repositorio.DAL.Repositorios.Base;
 using Repositorio.Entidades.Repositorios;
 
@@ -8,6 +6,5 @@ namespace Repositorio.DAL.Repositorios
     public class xmldocumentoeletronicocancelamentoRepositorio : Repositorio<xmldocumentoeletronicocancelamento>
     {
         public xmldocumentoeletronicocancelamentoRepositorio(ContextoDados c) : base(c) { }
-        public xmldocumentoeletronicocancelamentoRepositorio(Action<string> log) : base(Transacao.NovoContexto(log), true) { }
     }
 }

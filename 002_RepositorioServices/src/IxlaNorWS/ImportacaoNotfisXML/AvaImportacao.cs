@@ -1,6 +1,8 @@
+using DrateVio.Tools.Helpers;
 using Repositorio.DAL.Contexto;
 using Repositorio.DAL.Funcoes;
 using Repositorio.DAL.Repositorios;
+using Repositorio.DAL.Repositorios.Base;
 using Repositorio.Entidades.IxlaNorWS.AvaImportacao.ImportacaoNotfisXML;
 using Repositorio.Entidades.Funcoes;
 using Repositorio.Entidades.Repositorios;

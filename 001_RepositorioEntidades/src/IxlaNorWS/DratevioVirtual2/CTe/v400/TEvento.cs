@@ -15,9 +15,6 @@ namespace Repositorio.Entidades.IxlaNorWS.DratevioVirtual2.CTe.v400
     {
         public TEventoInfEvento infEvento { get; set; }
 
-        [XmlAttribute]
-        public string versao { get; set; }
-
         public static TEvento Deserialize(string xml)
         {
             using (var leitor = new StringReader(xml))
@@ -29,11 +26,7 @@ namespace Repositorio.Entidades.IxlaNorWS.DratevioVirtual2.CTe.v400
     [XmlType(AnonymousType = true, Namespace = "http://www.portalfiscal.inf.br/cte")]
     public partial class TEventoInfEvento
     {
-        public string cOrgao { get; set; }
         public TAmb tpAmb { get; set; }
-        public string CNPJ { get; set; }
-        public string chCTe { get; set; }
-        public string dhEvento { get; set; }
         public string tpEvento { get; set; }
         public string nSeqEvento { get; set; }
         public TEventoInfEventoDetEvento detEvento { get; set; }
@@ -48,8 +41,5 @@ namespace Repositorio.Entidades.IxlaNorWS.DratevioVirtual2.CTe.v400
     {
         [XmlAnyElement]
         public XmlElement Any { get; set; }
-
-        [XmlAttribute]
-        public string versaoEvento { get; set; }
     }
 }

@@ -14,7 +14,6 @@ namespace Repositorio.Entidades.IxlaNorWS.DratevioVirtual2.CTe.v400
     public partial class TRetConsSitCTe
     {
         public TAmb tpAmb { get; set; }
-        public string verAplic { get; set; }
         public string cStat { get; set; }
         public string xMotivo { get; set; }
         public TCodUfIBGE cUF { get; set; }
@@ -47,8 +46,5 @@ namespace Repositorio.Entidades.IxlaNorWS.DratevioVirtual2.CTe.v400
 
         [XmlAnyElement("retEventoCTe", Namespace = "http://www.portalfiscal.inf.br/cte")]
         public XmlElement Any2 { get; set; }
-
-        [XmlAttribute]
-        public string versao { get; set; }
     }
 }

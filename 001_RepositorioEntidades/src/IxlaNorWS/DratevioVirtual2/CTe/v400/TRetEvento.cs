@@ -15,9 +15,6 @@ namespace Repositorio.Entidades.IxlaNorWS.DratevioVirtual2.CTe.v400
     {
         public TRetEventoInfEvento infEvento { get; set; }
 
-        [XmlAttribute]
-        public string versao { get; set; }
-
         public static TRetEvento Deserialize(string xml)
         {
             using (var leitor = new StringReader(xml))
@@ -29,19 +26,11 @@ namespace Repositorio.Entidades.IxlaNorWS.DratevioVirtual2.CTe.v400
     [XmlType(AnonymousType = true, Namespace = "http://www.portalfiscal.inf.br/cte")]
     public partial class TRetEventoInfEvento
     {
-        public TAmb tpAmb { get; set; }
-        public string verAplic { get; set; }
-        public string cOrgao { get; set; }
         public string cStat { get; set; }
         public string xMotivo { get; set; }
         public string chCTe { get; set; }
-        public string tpEvento { get; set; }
         public string xEvento { get; set; }
-        public string nSeqEvento { get; set; }
         public string dhRegEvento { get; set; }
         public string nProt { get; set; }
-
-        [XmlAttribute(DataType = "ID")]
-        public string Id { get; set; }
     }
 }

@@ -6,15 +6,13 @@ using System.Xml.Serialization;
 namespace Repositorio.Entidades.IxlaNorWS.DratevioVirtual2.CTe.v400
 {
     /// <summary>
-    /// Group of the cancellation event (110111): the authorization protocol and the justification.
+    /// Group of the cancellation event (110111): the justification.
     /// </summary>
     [Serializable]
     [XmlType(AnonymousType = true, Namespace = "http://www.portalfiscal.inf.br/cte")]
     [XmlRoot("evCancCTe", Namespace = "http://www.portalfiscal.inf.br/cte", IsNullable = false)]
     public partial class evCancCTe
     {
-        public string descEvento { get; set; }
-        public string nProt { get; set; }
         public string xJust { get; set; }
 
         public static evCancCTe Deserialize(string xml)
