@@ -1,8 +1,9 @@
 // Stand-in for the company web service (a host that these machines lack): DrateVioVirtual2.asmx
 // (SOAP 1.1), EDIWS.svc (REST) and Averbacao.asmx (HTTP POST) on 127.0.0.1. A CT-e 4.00 batch goes
-// to the project's own CTe.EnviarLoteDocumentoEletronicoLote (and so to the tax authority's
-// stand-in); the batch return is read from the database; what the project does not implement (an
-// NFS-e batch, the endorsement) is recorded in Recebidos and answered from what was received.
+// to the project's own CTe.EnviarLoteDocumentoEletronicoLote and a CT-e event batch to
+// CTe.EnviarLoteEvento (and so to the tax authority's stand-in); the batch return is read from
+// the database; what the project does not implement (an NFS-e batch, the endorsement) is recorded
+// in Recebidos and answered from what was received; other batch types are refused in the answer.
 using Repositorio.DAL.Contexto;
 using Repositorio.DAL.Repositorios;
 using Repositorio.Services.IxlaNorWS.DratevioVirtual2.CTe.v400;
@@ -104,12 +105,24 @@ namespace Stubs
                     var lote = new documentoeletronicoloteRepositorio(transacao.getContext()).Get(x => x.grupo == grupo && x.empresa == empresa && x.uf == uf && x.tipodocumento == tipoDocumento && x.numerolote == numeroLote).FirstOrDefault();
                     if (lote == null)
                         retorno.Mensagem = "Lote não localizado.";
-                    else if (lote.tipodocumento != 6 || lote.versaolayout != "4.00")
+                    else if ((lote.tipodocumento != 6 && lote.tipodocumento != (int)TipoDocumentoFiscal.EVENTO) || lote.versaolayout != "4.00")
                         retorno.Mensagem = "Tipo de documento não atendido por este serviço.";
                     else
                     {
                         var plog = new LogIncluir(enuCodigoServico.IxlaNorWS, "Application", "WebServiceEmpresa", null, true, true, true, true, false);
-                        retorno = new CTe(null, "Application", "WebServiceEmpresa").EnviarLoteDocumentoEletronicoLote(transacao, plog, v("chaveAcesso"), grupo, empresa, uf, tipoDocumento, numeroLote, lote);
+                        var cte = new CTe(null, "Application", "WebServiceEmpresa");
+                        if (lote.tipodocumento == 6)
+                            retorno = cte.EnviarLoteDocumentoEletronicoLote(transacao, plog, v("chaveAcesso"), grupo, empresa, uf, tipoDocumento, numeroLote, lote);
+                        else
+                        {
+                            // an event batch: the CT-e event registered in it
+                            var evento = new documentoeletronicoeventoregistradoRepositorio(transacao.getContext())
+                                .Get(x => x.grupodocumento == grupo && x.empresadocumento == empresa && x.numerolote == numeroLote && x.tipodocumento == 6).FirstOrDefault();
+                            if (evento == null)
+                                retorno.Mensagem = "Evento de CT-e do lote não localizado.";
+                            else
+                                retorno = cte.EnviarLoteEvento(transacao, plog, v("chaveAcesso"), grupo, empresa, uf, tipoDocumento, numeroLote, lote, evento);
+                        }
                     }
                     transacao.Commit();
                 }
@@ -125,6 +138,10 @@ namespace Stubs
                     retorno.Mensagem = lote == null ? "Lote não localizado." : lote.situacao == (int)enuSituacaoDocumentoEletronico.ProcessadoLote ? "Lote Processado" : "Lote em processamento";
                 }
             }
+            // the answer's TipoDocumento has members 1 to 6 only: another type (an event batch, 143, whose
+            // return from CTe leaves it unset) goes as Item6, the CT-e
+            if (!Enum.IsDefined(typeof(TipoDocumento), retorno.TipoDocumento))
+                retorno.TipoDocumento = TipoDocumento.Item6;
             var resultado = new XmlSerializer(typeof(RetornoDrateVioVirtual2), new XmlRootAttribute(metodo.Name.LocalName + "Result") { Namespace = DrateVioVirtual2.Namespace });
             var conteudo = new XDocument();
             using (var escritor = conteudo.CreateWriter())

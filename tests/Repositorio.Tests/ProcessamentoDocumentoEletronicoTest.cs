@@ -34,9 +34,39 @@ namespace Repositorio.Tests
         /// insurance is endorsed.
         /// </summary>
         [Fact]
-        public void S8_LoteCTeAutorizadoEAverbado()
+        public void S8_LoteCTeAutorizadoEAverbado() => ComLoteCTe(() =>
         {
-            // the stand-in in a process of its own: under Mono, CTe in the test runner's domain empties its configuration
+            Processar();
+            Assert.Equal(3, Banco.Valor("select situacao from documentoeletronicolote_documento"));
+            Assert.Contains("3 Repositorio.Services.Averbacao.Averbacao.AverbarDocumento: Documento averbado: sequência 40.", Log());
+            Assert.Equal(2, Tentativas());
+        });
+
+        /// <summary>
+        /// The event batch (143) of a cancellation of the authorized CT-e goes through the stand-in to
+        /// CTe.EnviarLoteEvento: the tax authority registers it and the CT-e is cancelled.
+        /// </summary>
+        [Fact]
+        public void S8_LoteDeEventoCancelaOCTe() => ComLoteCTe(() =>
+        {
+            Processar();
+            Banco.Executar("select * from fnc_documentoeletronicoeventoregistrado_processar('I', 6, 1, 1, 1, 1, 0, 1, 7, @cnpj::varchar, 2, 5, 110111, 'Carga nao embarcada pelo cliente', 5, null, null, null, null, null, null)",
+                new NpgsqlParameter("cnpj", Cnpj));
+            Processar();
+            Assert.Equal(5, Banco.Valor("select situacaocte from conhecimento"));
+            Assert.Matches(@"3 \S+\.processarLote: Retorno do EDIWS [^\n]*,143,\d+\): \n135 - Evento registrado", Log());
+            Assert.DoesNotContain("Url WebService", Log());
+        });
+
+        private const string Cnpj = "11222333000181";
+
+        /// <summary>
+        /// Runs acao on a CT-e 4.00 batch of the CT-e tests' certified company, with the tax
+        /// authority's stand-in on 58091 and the company web service's in a process of its own
+        /// (under Mono, CTe in the test runner's domain empties its configuration).
+        /// </summary>
+        private void ComLoteCTe(Action acao)
+        {
             servico.Dispose();
             var certificados = new CertificadosCTe();
             var stubs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Stubs.exe");
@@ -44,8 +74,8 @@ namespace Repositorio.Tests
             using (var empresa = Process.Start(new ProcessStartInfo("mono", $"\"{stubs}\" empresa 58090") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true }))
             {
                 empresa.StandardOutput.ReadLine();
-                const string cnpj = "11222333000181", chave = "432405" + cnpj + "57001" + "000000007" + "1" + "1234567" + "8" + "0";
-                Banco.Executar("delete from conhecimento; delete from empresa_documentoeletronico; delete from estado_parametrodocumentoeletronico; delete from estado; " +
+                const string chave = "432405" + Cnpj + "57001" + "000000007" + "1" + "1234567" + "8" + "0";
+                Banco.Executar("delete from documentoeletronicoeventoregistrado; delete from conhecimento; delete from empresa_documentoeletronico; delete from estado_parametrodocumentoeletronico; delete from estado; " +
                     "insert into estado values (43, 'RS'); insert into empresa_documentoeletronico (grupo, empresa, numeroserialcertificadodigital, uf, cnpj, razaosocial) values (1, 1, @serial, 'RS', @cnpj, 'Transportes Teste'); " +
                     "insert into estado_parametrodocumentoeletronico select 'BRA', 'RS', 6, s, '4.00', null, 'http://127.0.0.1:58091/cte/' || s from unnest(array[1, 59, 13, 15]) s; " +
                     "insert into documentoeletronicolote (grupo, empresa, uf, tipodocumento, numerolote, filial, unidade, usuario, versaolayout) values (1, 1, 'RS', 6, 7, 1, 1, 5, '4.00'); " +
@@ -53,11 +83,8 @@ namespace Repositorio.Tests
                     "values (1, 1, 1, 1, 0, 1, 7, @chave, 1, now(), 5353, 'Prestacao de servico de transporte', 150.00); " +
                     "insert into documentoeletronicolote_documento values (1, 1, 'RS', 6, 7, 1, 1, 1, 0, 1, 7, @cnpj, now(), @chave); " +
                     "insert into averbacaoseguro values (40, 1, 1, 6, 1, 1, 1, 1, 0, 1, 7)",
-                    new NpgsqlParameter("serial", certificados.SerialValido), new NpgsqlParameter("cnpj", cnpj), new NpgsqlParameter("chave", chave));
-                Processar();
-                Assert.Equal(3, Banco.Valor("select situacao from documentoeletronicolote_documento"));
-                Assert.Contains("3 Repositorio.Services.Averbacao.Averbacao.AverbarDocumento: Documento averbado: sequência 40.", Log());
-                Assert.Equal(2, Tentativas());
+                    new NpgsqlParameter("serial", certificados.SerialValido), new NpgsqlParameter("cnpj", Cnpj), new NpgsqlParameter("chave", chave));
+                acao();
                 empresa.StandardInput.WriteLine();
             }
         }

@@ -39,7 +39,7 @@ namespace Repositorio.Services.Maintenance.Enums
     public enum TipoDocumentoFiscal
     {
         NFSE = 10,
-        EVENTO = 11
+        EVENTO = 143
     }
 
     public enum enuSituacaoDocumentoEletronico

@@ -3,14 +3,12 @@ using System.Linq;
 using Repositorio.DAL.Contexto;
 using Repositorio.DAL.Repositorios.Base;
 using Repositorio.Entidades.Repositorios;
+using Repositorio.Services.Maintenance.Enums;
 
 namespace Repositorio.DAL.Repositorios
 {
     public class documentoeletronicoloteRepositorio : Repositorio<documentoeletronicolote>
     {
-        /// <summary>Document type of the batches that carry one CT-e event (as LocalizarUrlWSSefaz reads it).</summary>
-        public const int TipoDocumentoLoteEvento = 143;
-
         public documentoeletronicoloteRepositorio(ContextoDados c) : base(c) { }
         public documentoeletronicoloteRepositorio(Action<string> log) : base(Transacao.NovoContexto(log), true) { }
 
@@ -20,7 +18,7 @@ namespace Repositorio.DAL.Repositorios
             var evento = Contexto.Set<documentoeletronicoeventoregistrado>().FirstOrDefault(x => x.sequencia == sequenciaEvento);
             if (evento == null || !evento.numerolote.HasValue)
                 return null;
-            return Get(x => x.grupo == evento.grupodocumento && x.empresa == evento.empresadocumento && x.tipodocumento == TipoDocumentoLoteEvento && x.numerolote == evento.numerolote.Value).FirstOrDefault();
+            return Get(x => x.grupo == evento.grupodocumento && x.empresa == evento.empresadocumento && x.tipodocumento == (int)TipoDocumentoFiscal.EVENTO && x.numerolote == evento.numerolote.Value).FirstOrDefault();
         }
 
         /// <summary>
