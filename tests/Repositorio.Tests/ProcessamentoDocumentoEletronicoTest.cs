@@ -12,13 +12,15 @@ namespace Repositorio.Tests
     /// S8: ProcessarLotes sends the batches waiting in the database through the company web service's
     /// stand-in, started at the address of the IxlaNorWS service's parameters.
     /// </summary>
-    public class ProcessamentoDocumentoEletronicoTest : IDisposable
+    public class ProcessamentoDocumentoEletronicoTest : IClassFixture<CertificadosCTe>, IDisposable
     {
+        private readonly CertificadosCTe certificados;
         private readonly WebServiceEmpresa servico;
         private readonly long ultimoLog;
 
-        public ProcessamentoDocumentoEletronicoTest()
+        public ProcessamentoDocumentoEletronicoTest(CertificadosCTe certificados)
         {
+            this.certificados = certificados;
             Banco.Executar("delete from documentoeletronicolote_documento; delete from documentoeletronicolote; delete from averbacaoseguro; delete from empresa_configuracao; " +
                 "insert into empresa_configuracao values (1, 1, 'CHAVE-WS')");
             ultimoLog = (long)Banco.Valor("select coalesce(max(id), 0) from logservico");
@@ -68,7 +70,6 @@ namespace Repositorio.Tests
         private void ComLoteCTe(Action acao)
         {
             servico.Dispose();
-            var certificados = new CertificadosCTe();
             var stubs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Stubs.exe");
             using (SefazCTe.Iniciar(58091))
             using (var empresa = Process.Start(new ProcessStartInfo("mono", $"\"{stubs}\" empresa 58090") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true }))
