@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Repositorio.Entidades.IxlaNorWS.AvaImportacao.ImportacaoNotfisXML;
 using Repositorio.Entidades.IxlaNorWS.DratevioVirtual2.CTe.v400;
 using Repositorio.Entidades.Repositorios;
 using Xunit;
@@ -71,6 +72,14 @@ namespace Repositorio.Tests
             {
                 File.Delete(arquivo);
             }
+        }
+
+        [Fact]
+        public void PredocCTe_LeNumeroAcimaDe255EInscricaoEstadualComZeroAEsquerda()
+        {
+            var predoc = predocCTe.Deserialize("<predocCTe><Ide><Numero>1234</Numero></Ide><Emit><CNPJ>11111111000111</CNPJ><IE>0123456789012</IE></Emit></predocCTe>");
+            Assert.Equal(1234u, predoc.Ide.Numero);
+            Assert.Equal("0123456789012", predoc.Emit.IE);
         }
     }
 }

@@ -176,10 +176,10 @@ namespace Repositorio.Entidades.IxlaNorWS.AvaImportacao.ImportacaoNotfisXML
         {
 
             /// <summary>
-            /// Numero, Serie, StatusViagem and Tipo are bytes: values outside 0 to 255, or
+            /// Numero is a uint. Serie, StatusViagem and Tipo are bytes: values outside 0 to 255, or
             /// non-numeric text, make deserialization throw.
             /// </summary>
-            private byte numeroField;
+            private uint numeroField;
 
             private byte serieField;
 
@@ -192,7 +192,7 @@ namespace Repositorio.Entidades.IxlaNorWS.AvaImportacao.ImportacaoNotfisXML
 
             private byte tipoField;
 
-            public byte Numero
+            public uint Numero
             {
                 get
                 {
@@ -262,10 +262,9 @@ namespace Repositorio.Entidades.IxlaNorWS.AvaImportacao.ImportacaoNotfisXML
             private string cNPJField;
 
             /// <summary>
-            /// uint holds up to 4294967295; a longer IE or one with letters fails, and leading
-            /// zeros are lost.
+            /// Kept as text, so leading zeros and any length are kept.
             /// </summary>
-            private uint ieField;
+            private string ieField;
 
             private string razaoSocialField;
 
@@ -291,7 +290,7 @@ namespace Repositorio.Entidades.IxlaNorWS.AvaImportacao.ImportacaoNotfisXML
                 }
             }
 
-            public uint IE
+            public string IE
             {
                 get
                 {
