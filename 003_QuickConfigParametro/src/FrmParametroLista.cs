@@ -101,7 +101,7 @@ namespace QuickConfigParametro
             {
                 // A value already stored for this service and parameter is refused, so each value
                 // appears only once in the list.
-                var existente = new gerenciamentoservico_parametro_listaRepositorio(ConnectionString).Get(x => x.codigoservico == codigoServico && x.nomeparametro == nomeParametro && x.valorparametro == txtIncluir.Text.ToString()).FirstOrDefault();
+                var existente = rep.Get(x => x.codigoservico == codigoServico && x.nomeparametro == nomeParametro && x.valorparametro == txtIncluir.Text.ToString()).FirstOrDefault();
                 
                 if (existente != null)
                 {
@@ -129,7 +129,7 @@ namespace QuickConfigParametro
         {
             if(e.KeyCode == Keys.Delete)
             {
-                if(MessageBox.Show("Deseja excluir o item selecionado?", "Atenção", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                if(MessageBox.Show("Deseja excluir o item selecionado?", "Atenção", MessageBoxButtons.YesNo) == DialogResult.Yes && dgvParametro.CurrentCell != null)
                 {
                     var y = dgvParametro.CurrentCell.RowIndex;
                     string cValorParametro = dgvParametro.Rows[y].Cells[2].Value.ToString();

@@ -228,7 +228,7 @@ namespace QuickConfigParametro
             if (e.RowIndex < 0)
                 return;
 
-            lblDescricaoParametro.Text = dgvParametro.Rows[e.RowIndex].Cells[2].Value.ToString();
+            lblDescricaoParametro.Text = dgvParametro.Rows[e.RowIndex].Cells[2].Value?.ToString();
 
             // List parameters open the item editor as a modal dialog.
             if (dgvParametro.Rows[e.RowIndex].Cells[6].Value.ToString() == "1")

@@ -24,7 +24,7 @@ namespace Repositorio.Tests
             Banco.Executar("insert into gerenciamentoservico values (@s, 'Teste QuickConfig')", new NpgsqlParameter("s", Servico));
             foreach (var p in new[] { new object[] { "NUMERO", "Um número", 2, "1", 1, 2, null, 2 }, new object[] { "LIGADO", "Sim ou não", 3, "true", 1, 2, null, 2 },
                 new object[] { "LISTA", "Valores", 2, null, 1, 1, null, 1 }, new object[] { "OCULTO", "Escondido", 1, "x", 0, 2, null, 0 },
-                new object[] { "G_TEXTO", "Do grupo", 1, "a", 1, 2, "GRUPO", 0 } })
+                new object[] { "G_TEXTO", "Do grupo", 1, "a", 1, 2, "GRUPO", 0 }, new object[] { "SEM_DESCRICAO", null, 1, "b", 1, 2, null, 3 } })
                 Banco.Executar("insert into gerenciamentoservico_parametro values (@s, @p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)",
                     p.Select((v, i) => new NpgsqlParameter("p" + i, v ?? DBNull.Value)).Append(new NpgsqlParameter("s", Servico)).ToArray());
             Banco.Executar("insert into gerenciamentoservico_parametro_lista values (@s, 'LISTA', '5')", new NpgsqlParameter("s", Servico));
@@ -92,10 +92,12 @@ namespace Repositorio.Tests
         public void Q1_ListaServicosEParametrosVisiveisSemGrupoMaisUmaLinhaPorGrupo()
         {
             Assert.Contains(Campo<ComboBox>(principal, "cmbServico").Items.Cast<gerenciamentoservico>(), s => s.codigoservico == Servico && s.nome == "Teste QuickConfig");
-            Assert.Equal(new[] { "LISTA", "LIGADO", "NUMERO", "GRUPO" }, Nomes(grade, 1));
+            Assert.Equal(new[] { "LISTA", "LIGADO", "NUMERO", "SEM_DESCRICAO", "GRUPO" }, Nomes(grade, 1));
 
             Evento(principal, "dgvParametro_CellClick", new DataGridViewCellEventArgs(1, Linha(grade, "NUMERO")));
             Assert.Equal("Um número", Campo<Label>(principal, "lblDescricaoParametro").Text);
+            Evento(principal, "dgvParametro_CellClick", new DataGridViewCellEventArgs(1, Linha(grade, "SEM_DESCRICAO")));
+            Assert.Equal("", Campo<Label>(principal, "lblDescricaoParametro").Text);
         }
 
         [Fact]
@@ -148,6 +150,10 @@ namespace Repositorio.Tests
                 Incluir(f, "7");
                 aposIncluir = Nomes(itens, 2);
                 itens.CurrentCell = itens.Rows[Array.IndexOf(aposIncluir, "5")].Cells[2];
+                Responder(DialogResult.Yes);
+                Evento(f, "dgvParametro_PreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Delete));
+                // Delete confirmed with no current cell removes nothing
+                itens.CurrentCell = null;
                 Responder(DialogResult.Yes);
                 Evento(f, "dgvParametro_PreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Delete));
                 aposExcluir = Nomes(itens, 2);
