@@ -19,7 +19,7 @@ namespace Repositorio.Tests
 
         public NotfisXmlTest()
         {
-            foreach (var pasta in new[] { "ProcessadoNotfisXML", "ErrosNotfisXML" })
+            foreach (var pasta in new[] { "ProcessadoNotfisXML", "ErrosNotfisXML", "BaixadosNotfisXML" })
                 if (Directory.Exists(Local(pasta))) Directory.Delete(Local(pasta), true);
         }
 
@@ -43,11 +43,14 @@ namespace Repositorio.Tests
             foreach (var chave in chaves)
                 Banco.Executar("insert into notafiscal_eletronica (chaveacesso, peso, numeronotafiscal, serienotafiscal, modelo) values (@chave, 1.5, 123, '1', '55')",
                     new NpgsqlParameter("chave", chave));
+            Arquivo(arquivo, "<Documentos>" + string.Concat(chaves.Select(c => "<Ordem><IDOrdem>1</IDOrdem><Chave>" + c + "</Chave></Ordem>")) + "</Documentos>");
+        }
+
+        /// <summary>A pre-CT-e file on the server with the given Documentos element.</summary>
+        static void Arquivo(string arquivo, string documentos) =>
             File.WriteAllText(Path.Combine(Pasta, arquivo), "<predocCTe><Emit><CNPJ>11111111000111</CNPJ></Emit><Rem><CNPJ>22222222000122</CNPJ></Rem>" +
                 "<Dest><CNPJ>33333333000133</CNPJ></Dest><Toma><CNPJ>22222222000122</CNPJ></Toma><ValorServico><ValorTotal>150.00</ValorTotal>" +
-                "<Imp><Detalhes><ValorICMS>18.00</ValorICMS><BaseDeCalculoICMS>150.00</BaseDeCalculoICMS></Detalhes></Imp></ValorServico><Documentos>" +
-                string.Concat(chaves.Select(c => "<Ordem><IDOrdem>1</IDOrdem><Chave>" + c + "</Chave></Ordem>")) + "</Documentos></predocCTe>");
-        }
+                "<Imp><Detalhes><ValorICMS>18.00</ValorICMS><BaseDeCalculoICMS>150.00</BaseDeCalculoICMS></Detalhes></Imp></ValorServico>" + documentos + "</predocCTe>");
 
         static string Chave(long id, int n) => (id * 10 + n).ToString().PadLeft(44, '3');
 
@@ -104,6 +107,51 @@ namespace Repositorio.Tests
             Assert.True(File.Exists(Local("ErrosNotfisXML", id + "a.xml")));
             Assert.True(File.Exists(Local("ProcessadoNotfisXML", id + "b.xml")));
             Assert.Equal("1/1.5", NotasImportadas(id));
+        }
+
+        /// <summary>
+        /// A file whose key the database does not know stops the import at the processing function:
+        /// the result is an error, and the file, already deleted on the server, goes to the error
+        /// folder at the next import.
+        /// </summary>
+        [Fact]
+        public void ErroDoProcessamentoTerminaEmErroEOArquivoVaiParaErrosNaProximaImportacao()
+        {
+            var ava = new AvaImportacao(null, "Application", "AvaEDISvc3");
+            long id = Preparar(40, 1);
+            Arquivo(id + "a.xml", "<Documentos><Ordem><IDOrdem>1</IDOrdem><Chave>" + Chave(id, 9) + "</Chave></Ordem></Documentos>");
+
+            var ret = ava.ExecutarImportacaoNotfisXML(id);
+            Assert.True(ret.erro);
+            Assert.Equal("Nenhuma nota a processar.", ret.mensagem);
+
+            Assert.False(ava.ExecutarImportacaoNotfisXML(id).erro);
+            Assert.True(File.Exists(Local("ErrosNotfisXML", id + "a.xml")));
+        }
+
+        /// <summary>
+        /// A file that fails after its first staging rows were saved leaves none of them, whichever
+        /// order the folder lists the files in (the roles of the two names swap in the second
+        /// import); a file whose name is already in the processed folder goes there too.
+        /// </summary>
+        [Fact]
+        public void ArquivoQueFalhaNaoDeixaLinhasENomeJaProcessadoEImportado()
+        {
+            var ava = new AvaImportacao(null, "Application", "AvaEDISvc3");
+            long primeira = Preparar(40, 1), segunda = Preparar(40, 1);
+            Arquivo("notfis1.xml", "");
+            PreCte("notfis2.xml", Chave(primeira, 1));
+            PreCte("notfis3.xml", Chave(primeira, 2));
+            Assert.False(ava.ExecutarImportacaoNotfisXML(primeira).erro);
+            PreCte("notfis1.xml", Chave(segunda, 1));
+            Arquivo("notfis2.xml", "");
+            PreCte("notfis3.xml", Chave(segunda, 2));
+            Assert.False(ava.ExecutarImportacaoNotfisXML(segunda).erro);
+
+            Assert.Equal(4L, Banco.Valor("select count(*) from arquivoedi_importado where idimportacaoedi in (@a, @b)", new NpgsqlParameter("a", primeira), new NpgsqlParameter("b", segunda)));
+            Assert.Equal("2/3.0", NotasImportadas(segunda));
+            Assert.Equal(new[] { "notfis1.xml", "notfis2.xml" }, Directory.GetFiles(Local("ErrosNotfisXML")).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(4, Directory.GetFiles(Local("ProcessadoNotfisXML")).Length);
         }
     }
 }

@@ -149,11 +149,12 @@ namespace Repositorio.Services.IxlaNorWS.ImportacaoNotfisXML
             }
             else
             {
-                // Leftover files from an earlier run are deleted here, so the loop below sees only
-                // files downloaded by this call.
+                // Leftover files from an earlier run, already deleted on the server, are moved to the
+                // error folder here, so the loop below sees only files downloaded by this call.
+                Directory.CreateDirectory(destinoErros.FullName);
                 foreach (FileInfo arq in destinoBaixados.GetFiles())
                 {
-                    arq.Delete();
+                    arq.MoveTo(DestinoLivre(destinoErros, arq));
                 }
             }
 
@@ -197,14 +198,16 @@ namespace Repositorio.Services.IxlaNorWS.ImportacaoNotfisXML
                                     if (retFunc.erro)
                                     {
                                         log.GravarLog(enuTipoLog.Error, (ToString() + ".ExecutarImportacaoNotfisXML"), retFunc.mensagem, null, 998, pCadastroIntegracao.id, 35);
+                                        ret.erro = true;
+                                        ret.mensagem = retFunc.mensagem;
 
                                         // Undoes the staging rows inserted for this file.
                                         pTransacao.Rollback();
 
                                         // Stops processing all remaining files, not just this one.
                                         // The file is not moved because MoveTo is skipped, so it
-                                        // stays in BaixadosNotfisXML until the next run empties
-                                        // that folder.
+                                        // stays in BaixadosNotfisXML until the next run moves it
+                                        // to ErrosNotfisXML.
                                         break;
                                     }
                                     else
@@ -229,19 +232,30 @@ namespace Repositorio.Services.IxlaNorWS.ImportacaoNotfisXML
 
                         // Runs even when deserialization yields null or no staging record comes
                         // back, so such files go to the processed folder with no data imported.
-                        arq.MoveTo(destinoProcessadoNotfisXML + "/" + Path.GetFileName(arq.FullName));
+                        arq.MoveTo(DestinoLivre(destinoProcessadoNotfisXML, arq));
                     }
                     catch (Exception)
                     {
-                        // A file that throws on load, parse or insert goes to the error folder,
-                        // and the loop continues with the next file.
-                        arq.MoveTo(destinoErros + "/" + Path.GetFileName(arq.FullName));
+                        // A file that throws on load, parse or insert has its staging rows undone
+                        // and goes to the error folder, and the loop continues with the next file.
+                        pTransacao.Rollback();
+                        arq.MoveTo(DestinoLivre(destinoErros, arq));
                         log.GravarLog(enuTipoLog.Error, (ToString() + ".ExecutarImportacaoNotfisXML"), " Erro Arquivo XML: " + Path.GetFileNameWithoutExtension(arq.FullName), null, 998, pCadastroIntegracao.id, 35);
                     }
                 }
             }
 
             return ret;
+        }
+
+        /// <summary>
+        /// Path of the file in pasta. A file of the same name left there by an earlier run is kept:
+        /// the new one gets the time of the move added to its name.
+        /// </summary>
+        private static string DestinoLivre(DirectoryInfo pasta, FileInfo arquivo)
+        {
+            string destino = Path.Combine(pasta.FullName, arquivo.Name);
+            return File.Exists(destino) ? Path.Combine(pasta.FullName, Path.GetFileNameWithoutExtension(arquivo.Name) + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + arquivo.Extension) : destino;
         }
 
         public RetornoWS ChamadaFTP(cadastrointegracao pCadastroIntegracao, string pMascaraArquivo, string pPastaDestino)
