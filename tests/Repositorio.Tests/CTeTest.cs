@@ -191,6 +191,9 @@ namespace Repositorio.Tests
             Assert.False(proprio.erro, proprio.mensagem);
             Assert.Contains("<cStat>101</cStat>", proprio.conteudoxml);
             Assert.Contains("<cStat>100</cStat>", (string)Valor("select xmldocumento from xmldocumentoeletronicolote_documento where numerolote = @numero", 103));
+            Banco.Executar("update xmldocumentoeletronicolote set xmlretornoprocessamento = null where numerolote = 103");
+            var semRetorno = Executar(t => cte.ConsultarDocumentoEletronico(t, log, 6, 1, 1, 1, 1, false, Chave(103), Layout(t, 1)));
+            Assert.False(semRetorno.erro, semRetorno.mensagem);
 
             var terceiro = Executar(t => cte.ConsultarDocumentoEletronico(t, log, 6, 1, 1, 1, 1, true, Chave(999), Layout(t, 1)));
             Assert.False(terceiro.erro, terceiro.mensagem);

@@ -1587,10 +1587,11 @@ namespace Repositorio.Services.IxlaNorWS.DratevioVirtual2.CTe.v400
                                         else
                                         {
                                             // Reads the cStat inside infProt from the stored
-                                            // return. The lookup is lazy and single-line, so it
-                                            // takes the first infProt in the text.
+                                            // return, read as empty when none was stored. The lookup
+                                            // is lazy and single-line, so it takes the first infProt
+                                            // in the text.
                                             Regex regCStat = new Regex(@"<infProt.*?<cStat>(?<cStat>.*?)</cStat>.*?</infProt>", RegexOptions.IgnoreCase);
-                                            Group grupoCStat = regCStat.Match(xmlDocumentoEletronicoLote.xmlretornoprocessamento).Groups["cStat"];
+                                            Group grupoCStat = regCStat.Match(xmlDocumentoEletronicoLote.xmlretornoprocessamento ?? "").Groups["cStat"];
 
                                             // The per-document XML is written only when a stored
                                             // infProt cStat exists and is not "1200". If the
