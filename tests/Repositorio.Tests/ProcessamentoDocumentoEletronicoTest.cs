@@ -135,8 +135,7 @@ namespace Repositorio.Tests
             Processar();
             Assert.Contains("2 Repositorio.Services.ProcessamentoDocumentoEletronico.ProcessamentoDocumentoEletronico.processarLote: Retorno do EDIWS", Log());
             Assert.Contains("Tipo de documento não atendido por este serviço.", Log());
-            // one attempt in the failure branch and one in finally
-            Assert.Equal(2, Tentativas());
+            Assert.Equal(1, Tentativas());
         }
 
         [Fact]

@@ -74,14 +74,13 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
                 if (versaolayouts == true)
                 {
                     // The receipt number is required because the query below reads
-                    // numeroreciboentrega.Value. A missing receipt logs the error and registers an
-                    // attempt before returning.
+                    // numeroreciboentrega.Value. A missing receipt logs the error and returns; the
+                    // finally block registers the attempt.
                     if (docEleLote.numeroreciboentrega == null)
                     {
                         string s = "Não é possível consultar o retorno do Lote, número do recibo não informado.";
                         plog.GravarLog(enuTipoLog.Error, this.ToString() + ".processarRetornoEnvioLote", s, null, 158, docEleLote.grupo, docEleLote.empresa, docEleLote.filial, docEleLote.unidade, null, docEleLote.tipodocumento, docEleLote.numerolote, docEleLote.uf);
                         plog.GravarLogDocumentoAutomatico((int)Maintenance.Enums.enuTipoLog.Info, ParametroSistema.CodigoServico, 0, Maintenance.Enums.enuRotinaEmissaoAutomatica.PROCESSAR_DOCUMENTO_ELETRONICO, this.ToString() + ".processarRetornoEnvioLote", s, docEleLote.usuario.Value, 158, docEleLote.grupo, docEleLote.empresa, docEleLote.filial, docEleLote.unidade, docEleLote.tipodocumento, null, docEleLote.numerolote, docEleLote.uf);
-                        RegistraQtdDeTentativas(pTransacao, plog, docEleLote, null);
 
                         return;
                     }
@@ -159,10 +158,9 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
                                         {
                                             plog.GravarLog(ret.tipolog, ret.rotina, ret.mensagem, null, docEleLoteDoc.tipodocumento, docEleLoteDoc.grupo, docEleLoteDoc.empresa, docEleLoteDoc.filialdocumento, docEleLoteDoc.unidadedocumento, docEleLoteDoc.diferenciadornumerodocumento, docEleLoteDoc.seriedocumento, docEleLoteDoc.numerosequenciadocumento, docEleLoteDoc.cnpjcpfcodigoemissordocumento);
                                             // Only warnings and errors go to the
-                                            // automatic-emission log. They carry the batch reply
-                                            // message, not ret.mensagem.
+                                            // automatic-emission log, with the endorsement's message.
                                             if (ret.tipolog == enuTipoLog.Warning || ret.tipolog == enuTipoLog.Error)
-                                                plog.GravarLogDocumentoAutomatico((int)Maintenance.Enums.enuTipoLog.Info, ParametroSistema.CodigoServico, 0, Maintenance.Enums.enuRotinaEmissaoAutomatica.PROCESSAR_DOCUMENTO_ELETRONICO, ret.rotina, msg, docEleLote.usuario.Value, docEleLoteDoc.tipodocumento, docEleLoteDoc.grupo, docEleLoteDoc.empresa, docEleLoteDoc.filialdocumento, docEleLoteDoc.unidadedocumento, docEleLoteDoc.diferenciadornumerodocumento, docEleLoteDoc.seriedocumento, docEleLoteDoc.numerosequenciadocumento);
+                                                plog.GravarLogDocumentoAutomatico((int)Maintenance.Enums.enuTipoLog.Info, ParametroSistema.CodigoServico, 0, Maintenance.Enums.enuRotinaEmissaoAutomatica.PROCESSAR_DOCUMENTO_ELETRONICO, ret.rotina, ret.mensagem, docEleLote.usuario.Value, docEleLoteDoc.tipodocumento, docEleLoteDoc.grupo, docEleLoteDoc.empresa, docEleLoteDoc.filialdocumento, docEleLoteDoc.unidadedocumento, docEleLoteDoc.diferenciadornumerodocumento, docEleLoteDoc.seriedocumento, docEleLoteDoc.numerosequenciadocumento);
                                         }
 
                                     }

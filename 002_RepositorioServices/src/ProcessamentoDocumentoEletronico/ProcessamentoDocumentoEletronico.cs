@@ -29,11 +29,12 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
             var retornoConfiguracao = new empresa_configuracaoRepositorio(pTransacao.getContext()).Find(DocEle.grupo, DocEle.empresa);
 
             // This check runs before the try block, so the finally block does not run. A missing
-            // configuration therefore disposes nothing and records no retry attempt.
+            // configuration therefore disposes the ASMX client here and records no retry attempt.
             if (retornoConfiguracao == null)
             {
                 var cMensagem = $"Grupo: {DocEle.grupo}, Empresa: {DocEle.empresa} não possui configuração definida.";
                 plog.GravarLog(enuTipoLog.Error, ToString() + ".processarLote", cMensagem);
+                service.Dispose();
                 return null;
             }
 
@@ -267,9 +268,7 @@ namespace Repositorio.Services.ProcessamentoDocumentoEletronico
                         DocEle.numerolote,
                         DocEle.uf
                         );
-                    // The failure branch records an attempt here, and the finally block records
-                    // one again after this return.
-                    RegistraQtdDeTentativas(pTransacao, plog, DocEle, null);
+                    // The finally block records the attempt after this return.
                     return retornoDrateVioVirtual2.Mensagem;
                 }
             }
