@@ -78,8 +78,8 @@ namespace Repositorio.Services.IxlaNorWS.IntegracaoAbastecimento
                 #endregion
 
                 #region Cliente
-                // Instância do Client
-                var cliente = new HttpClient() { Timeout = TimeSpan.FromMilliseconds(300000) };
+                // Instância do Client, liberada ao fim do bloco
+                using var cliente = new HttpClient() { Timeout = TimeSpan.FromMilliseconds(300000) };
                 // Declarando os dados do cabeçalho da requisição
                 cliente.DefaultRequestHeaders.Accept.Clear();
                 cliente.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
