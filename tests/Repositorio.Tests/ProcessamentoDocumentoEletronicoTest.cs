@@ -87,6 +87,7 @@ namespace Repositorio.Tests
                     new NpgsqlParameter("serial", certificados.SerialValido), new NpgsqlParameter("cnpj", Cnpj), new NpgsqlParameter("chave", chave));
                 acao();
                 empresa.StandardInput.WriteLine();
+                empresa.WaitForExit();
             }
         }
 
